@@ -1,9 +1,10 @@
 // Stand-in for the telephony client's line manager, the COM server behind ClientLineClass: it keeps its
-// lines, users, contacts and callback list in memory, registers itself as the class factory of the lines,
+// lines, users, contacts, callback list and chat queues in memory, registers itself as the class factory of the lines,
 // and plays the PBX's side through NotifyGroupCall and NotifyNamekeyCall.
 namespace Stubs
 {
     using System;
+    using System.Collections;
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
@@ -21,7 +22,7 @@ namespace Stubs
     }
 
     [ComVisible(true)]
-    public class ClientLineMgr : IClassFactory, IClientLineMgr2
+    public class ClientLineMgr : IClassFactory, IClientLineMgr2, IClientLineMgrEx2, IClientLineMgrEx3, IClientLineMgrEx4, IClientLineMgrEx5, IClientLineMgrEx6, IClientLineMgrEx7, IClientLineMgrEx9, IClientLineMgrEx12, IClientLineMgrEx13
     {
         const int CLSCTX_LOCAL_SERVER = 4, REGCLS_MULTIPLEUSE = 1;
 
@@ -40,6 +41,9 @@ namespace Stubs
         public readonly List<Line> Lines = new List<Line>();
         public readonly Dictionary<string, string> Contacts = new Dictionary<string, string>();
         public readonly List<CLMgrCallbackListItem> CallbackList = new List<CLMgrCallbackListItem>();
+        public readonly List<string> Journal = new List<string>();
+        public readonly Dictionary<Tuple<uint, uint>, uint> ActionAreaStates = new Dictionary<Tuple<uint, uint>, uint>();
+        public readonly Dictionary<uint, string> InfoDetails = new Dictionary<uint, string>();
         public readonly HashSet<Tuple<uint, uint>> MessageTargets = new HashSet<Tuple<uint, uint>>();
         public string SoundFile, RecordFile;
         public uint WatchdogTimeout, RingingLevel;
@@ -48,11 +52,13 @@ namespace Stubs
         public bool ShutDownRequested;
         readonly List<User> users = new List<User>();
         readonly Dictionary<int, CLMgrGroupNotificationDetailsEx> namekeyCalls = new Dictionary<int, CLMgrGroupNotificationDetailsEx>();
+        readonly Dictionary<uint, List<CLMgrChatMsg>> chatReaders = new Dictionary<uint, List<CLMgrChatMsg>>();
         CLMgrGroupNotificationDetailsEx? groupCall;
+        CLMgrCallbackOnBusyNotifyDetails? callbackOnBusyNotification;
         Pbx pbx;
         string server, backupServer;
         bool ctiMaster;
-        uint ctiPairingState, lastUserId, lastCallbackId, lastCallRef;
+        uint ctiPairingState, ctiPeerIP, callbackOnBusyId, lastUserId, lastCallbackId, lastCallRef, lastReaderId, lastMsgId;
         int selected, microEnabled = 1, speakerEnabled = 1;
 
         [DllImport("ole32.dll")]
@@ -101,6 +107,20 @@ namespace Stubs
         void Take(int lineNumber, CLMgrGroupNotificationDetailsEx call)
         {
             Lines[lineNumber].Take(call.m_sPeerNumber, call.m_sPeerName);
+        }
+
+        static bool StartsWith(string number, string prefix, out string rest)
+        {
+            var match = !string.IsNullOrEmpty(prefix) && number.StartsWith(prefix, StringComparison.Ordinal);
+            rest = match ? number.Substring(prefix.Length) : null;
+            return match;
+        }
+
+        List<CLMgrChatMsg> ChatQueue(uint readerId)
+        {
+            if (!chatReaders.TryGetValue(readerId, out var queue))
+                throw new ArgumentException("Unknown chat message reader.", nameof(readerId));
+            return queue;
         }
 
         string InLocation(SClDataLocations location, string fileName)
@@ -276,5 +296,210 @@ namespace Stubs
         }
 
         public void SendClientShutDownRequest() { ShutDownRequested = true; }
+
+        public void ResolveNumber(string Number, out string pName) { Contacts.TryGetValue(Number, out pName); }
+
+        public void ConvertNumber(uint Style, string NumberFrom, out string pNumberTo)
+        {
+            string international = Location.m_InternationCallPrefix, longDistance = Location.m_LongDistanceCallPrefix, country = Location.m_CountryCode, rest;
+            if (Style == 0)
+                pNumberTo = StartsWith(NumberFrom, "+", out rest) ? NumberFrom
+                    : StartsWith(NumberFrom, international, out rest) ? "+" + rest
+                    : StartsWith(NumberFrom, longDistance, out rest) ? "+" + country + rest
+                    : "+" + country + Location.m_AreaCode + NumberFrom;
+            else if (Style == 1)
+                pNumberTo = StartsWith(NumberFrom, "+" + country + Location.m_AreaCode, out rest) ? rest
+                    : StartsWith(NumberFrom, "+" + country, out rest) ? longDistance + rest
+                    : StartsWith(NumberFrom, "+", out rest) ? international + rest
+                    : NumberFrom;
+            else
+                throw new ArgumentException("Unknown number style.", nameof(Style));
+        }
+
+        public void ReloadPersonalPhonebook()
+        {
+        }
+
+        public void GetServerFromAutoDetection(out string psServer, out string psBackupServer, out int pbAutoDetectionEnabled, out int pbServerAvailable)
+        {
+            psServer = server;
+            psBackupServer = backupServer;
+            pbAutoDetectionEnabled = 0;
+            pbServerAvailable = pbx != null ? 1 : 0;
+        }
+
+        public void GetLogonInfo(out string psServer, out string psUser)
+        {
+            psServer = server;
+            psUser = users.FirstOrDefault()?.Name;
+        }
+
+        public void CreateConference(int iConferenceLine) { JoinLineToConference(iConferenceLine); }
+
+        public void JoinLineToConference(int iLine) { Lines[iLine].State = CLMgrLineStates.LSConference; }
+
+        public void JoinAllToConference(int bCreateConference)
+        {
+            for (int i = 0; i < Lines.Count; i++)
+                if (Lines[i].State == CLMgrLineStates.LSActive || Lines[i].State == CLMgrLineStates.LSHold || (bCreateConference != 0 && i == selected))
+                    Lines[i].State = CLMgrLineStates.LSConference;
+        }
+
+        public void ConferenceRunning(out int pbConferenceRunning)
+        {
+            pbConferenceRunning = Lines.Any(line => line.State == CLMgrLineStates.LSConference) ? 1 : 0;
+        }
+
+        public void GetConferenceLine(out IClientLine2 ppIClientLine, out int piLineNumber)
+        {
+            piLineNumber = Lines.FindIndex(line => line.State == CLMgrLineStates.LSConference);
+            ppIClientLine = piLineNumber < 0 ? null : Lines[piLineNumber];
+        }
+
+        public void SkinSetActionAreaState(uint dwCommandId, uint dwButtonId, uint dwActionAreaState) { ActionAreaStates[Tuple.Create(dwCommandId, dwButtonId)] = dwActionAreaState; }
+
+        public void SkinSetInfoDetail(uint dwDetailIndex, string InfoDetail) { InfoDetails[dwDetailIndex] = InfoDetail; }
+
+        public void WantSkinActionAreaStates(out int pbWantsActionAreaStates) { pbWantsActionAreaStates = 1; }
+
+        public void WantSkinInfoDetails(out int pbWantsInfoDetails) { pbWantsInfoDetails = 1; }
+
+        public void GetCallbackList(ref uint pMaxCallbackListItems, out CLMgrCallbackListItem pCallbackList, out uint pNumReturned)
+        {
+            pNumReturned = Math.Min(pMaxCallbackListItems, (uint)CallbackList.Count);
+            pCallbackList = CallbackList.FirstOrDefault();
+            pMaxCallbackListItems = (uint)CallbackList.Count;
+        }
+
+        public void DeleteCallbackListItem(uint CallbackRequestId, uint CallbackOnBusyId)
+        {
+            CallbackList.RemoveAll(item => item.m_CallbackRequestId == CallbackRequestId && item.m_CallbackOnBusyId == CallbackOnBusyId);
+        }
+
+        public void DeleteCallbackList() { CallbackList.Clear(); }
+
+        public void RequestCallbackOnBusy(string PeerNumber, string PeerName)
+        {
+            callbackOnBusyId = AddCallback(PeerNumber, PeerName, true);
+            callbackOnBusyNotification = new CLMgrCallbackOnBusyNotifyDetails { m_sPeerNumber = PeerNumber, m_sPeerName = PeerName };
+        }
+
+        public void GetCallbackOnBusyNotifyDetails(out CLMgrCallbackOnBusyNotifyDetails pDetails) { pDetails = callbackOnBusyNotification.GetValueOrDefault(); }
+
+        public void PickupCallbackOnBusyNotification(int LineNumber)
+        {
+            if (callbackOnBusyNotification == null)
+                throw new ArgumentException("No callback on busy notification.");
+            SimpleDial(callbackOnBusyNotification.Value.m_sPeerNumber, LineNumber);
+            var index = CallbackList.FindIndex(item => item.m_CallbackOnBusyId == callbackOnBusyId);
+            if (index >= 0)
+            {
+                var item = CallbackList[index];
+                item.m_State = __MIDL___MIDL_itf_CLMgr_0002_0161_0002.SPCBSCallbackCompleted;
+                CallbackList[index] = item;
+            }
+            callbackOnBusyNotification = null;
+        }
+
+        public void RejectCallbackOnBusyNotification() { callbackOnBusyNotification = null; }
+
+        public void SimpleDial(string dialstring, int LineNumber)
+        {
+            Lines[LineNumber].HookOff();
+            Lines[LineNumber].Dial(dialstring);
+        }
+
+        public void VoicemailRemoteInquiry() { SimpleDial(Location.m_VoiceMailServerName, selected); }
+
+        public void StartCtiPairing(uint dwPeerIP)
+        {
+            ctiPeerIP = dwPeerIP;
+            ctiPairingState = 1;
+        }
+
+        public void AcceptCtiPairing() { ctiPairingState = 2; }
+
+        public void CancelCtiPairing() { ctiPairingState = 0; }
+
+        public void RejectCtiPairing() { ctiPairingState = 0; }
+
+        public void ReleaseCtiPairing() { ctiPairingState = 0; }
+
+        public void GetCtiPairingState(out uint pulState) { pulState = ctiPairingState; }
+
+        public void GetCtiPairing(out uint pdwOwnIP, out uint pdwPeerIP, out string pPeerName)
+        {
+            pdwOwnIP = 0x7F000001;
+            pdwPeerIP = ctiPeerIP;
+            pPeerName = "";
+        }
+
+        public void RegisterChatMessageReader(out uint dwReaderID)
+        {
+            dwReaderID = ++lastReaderId;
+            chatReaders[dwReaderID] = new List<CLMgrChatMsg>();
+        }
+
+        public void UnRegisterChatMessageReader(uint dwReaderID) { chatReaders.Remove(dwReaderID); }
+
+        public void SendChatMessage(CLMgrChatMsg ChatMessage)
+        {
+            ChatMessage.m_MsgId = ++lastMsgId;
+            foreach (var queue in chatReaders.Values)
+                queue.Add(ChatMessage);
+        }
+
+        public void ReadChatMessage(uint dwReaderID, out CLMgrChatMsg pChatMessage)
+        {
+            var queue = ChatQueue(dwReaderID);
+            if (queue.Count == 0)
+                throw new ArgumentException("No chat message to read.", nameof(dwReaderID));
+            pChatMessage = queue[0];
+        }
+
+        public void AcknowledgeChatMessage(CLMgrChatMsgAck ChatMessageAcknowledge)
+        {
+            ChatQueue(ChatMessageAcknowledge.m_ReaderId).RemoveAll(message => message.m_MsgId == ChatMessageAcknowledge.m_MsgId);
+        }
+
+        public void GetGroupNotificationDetailsEx(out CLMgrGroupNotificationDetailsEx pDetails) { pDetails = groupCall.GetValueOrDefault(); }
+
+        public void GetNotificationCallOnNamekey(int iNameKey, out CLMgrGroupNotificationDetailsEx pDetails) { namekeyCalls.TryGetValue(iNameKey, out pDetails); }
+
+        public void PickupNotificationCallFromNamekey(int iNameKey, int LineNumber)
+        {
+            if (!namekeyCalls.TryGetValue(iNameKey, out var call))
+                throw new ArgumentException("No call waits on this name key.", nameof(iNameKey));
+            Take(LineNumber, call);
+            namekeyCalls.Remove(iNameKey);
+        }
+
+        public void JournalAddInSupported(out int bSupported) { bSupported = 1; }
+
+        public void CreateJournalEntry(string Subject, string Body, int lDuration, string sCharging, DateTime StartDate, int bPopUp)
+        {
+            Journal.Add($"{StartDate:s} {Subject} ({lDuration} s, {sCharging}): {Body}");
+        }
+
+        public void ContactAddInSupported(out int bSupported) { bSupported = 1; }
+
+        public void ShowContact(string Number, string Name, int bCreateIfNotExists, int bPopUp)
+        {
+            if (Contacts.ContainsKey(Number))
+                return;
+            if (bCreateIfNotExists == 0)
+                throw new ArgumentException("Unknown contact.", nameof(Number));
+            Contacts[Number] = Name;
+        }
+
+        public void FulltextSearchAddInSupported(out int bSupported) { bSupported = 1; }
+
+        public void FulltextSearchInContacts(string bstrSearchText, int bEnableSearchInNumbers, out object ppSearchResultCollection)
+        {
+            Func<string, bool> matches = text => text.IndexOf(bstrSearchText, StringComparison.OrdinalIgnoreCase) >= 0;
+            ppSearchResultCollection = new ArrayList(Contacts.Where(contact => matches(contact.Value) || (bEnableSearchInNumbers != 0 && matches(contact.Key))).Select(contact => contact.Value).ToList());
+        }
+
+        public void NeedsCoreAudioApiConfig(out int bNeedsConfig) { bNeedsConfig = Level.HasValue ? 0 : 1; }
     }
 }
