@@ -61,7 +61,7 @@ namespace Stubs
 
         public void Dial(string dialstring)
         {
-            manager.Contacts.TryGetValue(dialstring, out var name);
+            manager.ResolveNumber(dialstring, out var name);
             Take(dialstring, name);
         }
 
