@@ -1,6 +1,6 @@
 // Stand-in for the telephony client's line manager, the COM server behind ClientLineClass: it keeps its
-// lines, users, contacts, callback list and chat queues in memory, registers itself as the class factory of the lines,
-// and plays the PBX's side through NotifyGroupCall and NotifyNamekeyCall.
+// lines, users, contacts, callback list and chat queues in memory, registers itself as the class factory
+// of the lines, and plays the PBX's side through NotifyGroupCall and NotifyNamekeyCall.
 namespace Stubs
 {
     using System;
