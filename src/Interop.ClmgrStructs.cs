@@ -156,8 +156,8 @@ namespace ClmgrLib
         public string m_sPeerNumber;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst=64)]
         public string m_sPeerName;
-        public __MIDL___MIDL_itf_CLMgr_0002_0161_0002 m_State;
-        public __MIDL___MIDL_itf_CLMgr_0002_0161_0012 m_Time;
+        public CLMgrCallbackStates m_State;
+        public CLMgrTime m_Time;
     }
 
     [StructLayout(LayoutKind.Sequential, Pack=4, CharSet=CharSet.Unicode)]

@@ -36,7 +36,7 @@ namespace Stubs
             public string Name;
         }
 
-        public __MIDL___MIDL_itf_CLMgr_0001_0064_0008 Location;
+        public CLMgrLocationSettings Location;
 
         public readonly List<Line> Lines = new List<Line>();
         public readonly Dictionary<string, string> Contacts = new Dictionary<string, string>();
@@ -93,8 +93,8 @@ namespace Stubs
                 m_CallbackOnBusyId = onBusy ? id : 0,
                 m_sPeerNumber = number,
                 m_sPeerName = name,
-                m_State = __MIDL___MIDL_itf_CLMgr_0002_0161_0002.SPCBSCallbackRequested,
-                m_Time = new __MIDL___MIDL_itf_CLMgr_0002_0161_0012 { year = (ushort)now.Year, month = (byte)now.Month, day = (byte)now.Day, hour = (byte)now.Hour, minute = (byte)now.Minute, second = (byte)now.Second }
+                m_State = CLMgrCallbackStates.SPCBSCallbackRequested,
+                m_Time = new CLMgrTime { year = (ushort)now.Year, month = (byte)now.Month, day = (byte)now.Day, hour = (byte)now.Hour, minute = (byte)now.Minute, second = (byte)now.Second }
             });
             return id;
         }
@@ -395,7 +395,7 @@ namespace Stubs
             if (index >= 0)
             {
                 var item = CallbackList[index];
-                item.m_State = __MIDL___MIDL_itf_CLMgr_0002_0161_0002.SPCBSCallbackCompleted;
+                item.m_State = CLMgrCallbackStates.SPCBSCallbackCompleted;
                 CallbackList[index] = item;
             }
             callbackOnBusyNotification = null;

@@ -116,7 +116,7 @@ namespace Tests
             Assert.Equal(1u, returned);
             Assert.Equal("400", item.m_sPeerNumber);
             Assert.Equal("Carol", item.m_sPeerName);
-            Assert.Equal(__MIDL___MIDL_itf_CLMgr_0002_0161_0002.SPCBSCallbackRequested, item.m_State);
+            Assert.Equal(CLMgrCallbackStates.SPCBSCallbackRequested, item.m_State);
             Assert.Equal(CLMgrLineStates.LSInactive, State((IClientLine2)line));
         }
 
@@ -186,7 +186,7 @@ namespace Tests
             Assert.Equal("700", stub.Lines[1].PeerNumber);
             uint max = 10;
             manager.GetCallbackList(ref max, out var item, out _);
-            Assert.Equal(__MIDL___MIDL_itf_CLMgr_0002_0161_0002.SPCBSCallbackCompleted, item.m_State);
+            Assert.Equal(CLMgrCallbackStates.SPCBSCallbackCompleted, item.m_State);
             manager.DeleteCallbackListItem(item.m_CallbackRequestId, item.m_CallbackOnBusyId);
             manager.GetCallbackList(ref max, out _, out var returned);
             Assert.Equal(0u, returned);

@@ -6,7 +6,7 @@ namespace ClmgrLib
     /// With 2-byte packing the fields fill 7 bytes, and the struct is padded to a size of 8.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack=2)]
-    public struct __MIDL___MIDL_itf_CLMgr_0002_0161_0012
+    public struct CLMgrTime
     {
         public ushort year;
         public byte month;

@@ -7,7 +7,7 @@ namespace ClmgrLib
     /// inserting or retyping any field shifts every later offset away from the native layout.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack=4)]
-    public struct __MIDL___MIDL_itf_CLMgr_0001_0064_0008
+    public struct CLMgrLocationSettings
     {
         public int m_Version;
         public int m_Size;
