@@ -10,7 +10,7 @@ namespace Example
         {
             var number = args.Length > 0 ? args[0] : "200";
             var manager = new ClientLineMgr(2);
-            manager.Location = new CLMgrLocationSettings { m_CountryCode = "49", m_AreaCode = "30", m_InternationCallPrefix = "00", m_LongDistanceCallPrefix = "0" };
+            manager.Location = new CLMgrLocationSettings { m_CountryCode = "49", m_AreaCode = "30", m_InternationalCallPrefix = "00", m_LongDistanceCallPrefix = "0" };
             ((IClientLineMgr2)manager).Init("localhost", out _);
             uint maxUsers = 1;
             ((IClientLineMgr2)manager).RegisterUser("alice", out _, out _, ref maxUsers, out _, out _);

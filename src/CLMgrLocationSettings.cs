@@ -12,7 +12,7 @@ namespace ClmgrLib
         public int m_Version;
         public int m_Size;
         public uint m_validEntries;
-        public uint m_reserverd;
+        public uint m_reserved;
         /// <summary>
         /// Each string crosses as a BSTR pointer, not inline characters, so it takes one pointer
         /// slot in the layout.
@@ -38,7 +38,7 @@ namespace ClmgrLib
         public int m_DefaultRedialListLen;
         public int m_DefaultPhoneCallListLen;
         [MarshalAs(UnmanagedType.BStr)]
-        public string m_InternationCallPrefix;
+        public string m_InternationalCallPrefix;
         [MarshalAs(UnmanagedType.BStr)]
         public string m_LongDistanceCallPrefix;
         public int m_LCREnabled;

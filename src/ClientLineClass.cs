@@ -127,13 +127,11 @@ namespace ClmgrLib {
         public virtual extern void DispStopRecordSoundFile();
         
         /// <summary>
-        /// This member's name differs from the Disp prefix used by the others. Callers bind by the
-        /// name as it stands, while late-bound callers bind through DispId 58. bInband is an int
-        /// flag.
+        /// bInband is an int flag.
         /// </summary>
         [DispId(58)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern void DipSendDtmf([In()] [MarshalAs(UnmanagedType.BStr)] string dialstring, [In()] int bInband);
+        public virtual extern void DispSendDtmf([In()] [MarshalAs(UnmanagedType.BStr)] string dialstring, [In()] int bInband);
         
         [DispId(59)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

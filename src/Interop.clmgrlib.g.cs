@@ -79,7 +79,7 @@ namespace ClmgrLib
 
         void UnRegisterMessageTarget([In, MarshalAs(UnmanagedType.U4)] uint hWnd, [In, MarshalAs(UnmanagedType.U4)] uint dwThreadId);
 
-        void GetCapabilites([ComAliasName("ClmgrLib.CLMgrCapabilities")] out CLMgrCapabilities pCapabilities);
+        void GetCapabilities([ComAliasName("ClmgrLib.CLMgrCapabilities")] out CLMgrCapabilities pCapabilities);
 
         void PlaySoundFile([In, ComAliasName("ClmgrLib.SClDataLocations")] SClDataLocations Location, [In, MarshalAs(UnmanagedType.BStr)] string sFileName, [In] int bPlayLoop, [In] int iLoopInterval, [In, MarshalAs(UnmanagedType.U4)] uint dwVolume);
 
@@ -184,7 +184,7 @@ namespace ClmgrLib
         void DispStopRecordSoundFile();
 
         [DispId(58)]
-        void DipSendDtmf([In, MarshalAs(UnmanagedType.BStr)] string dialstring, [In] int bInband);
+        void DispSendDtmf([In, MarshalAs(UnmanagedType.BStr)] string dialstring, [In] int bInband);
 
         [DispId(59)]
         void DispSetDtmfDetectionMode([In] int iDtmfMode);

@@ -229,7 +229,7 @@ namespace Stubs
 
         public void UnRegisterMessageTarget(uint hWnd, uint dwThreadId) { MessageTargets.Remove(Tuple.Create(hWnd, dwThreadId)); }
 
-        public void GetCapabilites(out CLMgrCapabilities pCapabilities)
+        public void GetCapabilities(out CLMgrCapabilities pCapabilities)
         {
             pCapabilities = new CLMgrCapabilities { m_iLines = Lines.Count, m_bConference = Lines.Count >= 2 ? 1 : 0 };
         }
@@ -301,7 +301,7 @@ namespace Stubs
 
         public void ConvertNumber(uint Style, string NumberFrom, out string pNumberTo)
         {
-            string international = Location.m_InternationCallPrefix, longDistance = Location.m_LongDistanceCallPrefix, country = Location.m_CountryCode, rest;
+            string international = Location.m_InternationalCallPrefix, longDistance = Location.m_LongDistanceCallPrefix, country = Location.m_CountryCode, rest;
             if (Style == 0)
                 pNumberTo = StartsWith(NumberFrom, "+", out rest) ? NumberFrom
                     : StartsWith(NumberFrom, international, out rest) ? "+" + rest

@@ -171,7 +171,7 @@ namespace Stubs
 
         public void DispStopRecordSoundFile() { RecordingSoundFile = null; }
 
-        public void DipSendDtmf(string dialstring, int bInband) { Dtmf += dialstring; }
+        public void DispSendDtmf(string dialstring, int bInband) { Dtmf += dialstring; }
 
         public void DispSetDtmfDetectionMode(int iDtmfMode) { DtmfDetectionMode = iDtmfMode; }
 

@@ -95,8 +95,8 @@ namespace Tests
             line.DispStartRecording();
             ((IClientLinePub4)line).PubPlaySoundFile("ring.wav", 1, 5);
             line.DispRecordSoundFile("note.wav", 0);
-            line.DipSendDtmf("12", 0);
-            line.DipSendDtmf("#", 1);
+            line.DispSendDtmf("12", 0);
+            line.DispSendDtmf("#", 1);
             line.DispSetDtmfDetectionMode(2);
             line.DispSetMediastreamingLink("link-1");
             var kept = manager.Lines[0];

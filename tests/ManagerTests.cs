@@ -57,7 +57,7 @@ namespace Tests
             Assert.Same(second, selected);
             Assert.Equal(1, number);
             Assert.Equal(CLMgrLineStates.LSHookOff, State(second));
-            manager.GetCapabilites(out var capabilities);
+            manager.GetCapabilities(out var capabilities);
             Assert.Equal(3, capabilities.m_iLines);
             Assert.Equal(1, capabilities.m_bConference);
             Assert.ThrowsAny<ArgumentException>(() => manager.GetLine(3, out _));
@@ -145,7 +145,7 @@ namespace Tests
             var numbers = (IClientLineMgrEx2)stub;
             stub.Location.m_CountryCode = "49";
             stub.Location.m_AreaCode = "30";
-            stub.Location.m_InternationCallPrefix = "00";
+            stub.Location.m_InternationalCallPrefix = "00";
             stub.Location.m_LongDistanceCallPrefix = "0";
             foreach (var pair in new[] { new[] { "1234", "+49301234" }, new[] { "0891234", "+49891234" }, new[] { "0044207", "+44207" } })
             {
