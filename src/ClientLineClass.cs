@@ -1,8 +1,6 @@
 namespace ClmgrLib {
-    using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using System.Runtime.InteropServices.CustomMarshalers;
 
 
     /// <summary>
